@@ -229,10 +229,10 @@ public class battlectrl : MonoBehaviour
 			if (tillend < 0.5 && escapeflg ) chi[1].SetActive(true);
 
 			if (tillend < 0) {
-				// panelbase still being active marks the first expiry, so the settlement block
-				// runs once; it is hidden right below, and the next expiry falls through to the
-				// scene change.
-				if (panelbase.activeSelf) {
+				// changepanel not yet shown marks the first expiry, so the settlement block runs
+				// once; it is shown right below, and the next expiry falls through to the scene
+				// change.
+				if (!changepanel.activeSelf) {
 					bgmsource.Stop ();
 					hrsource.Stop ();
 					bgsource.Stop ();

@@ -32,14 +32,12 @@ public abstract class Game : IDisposable
 	}
 
 	/// <summary>
-	/// Loads a scene as the scripts do and runs the frame that starts it.
+	/// Asks for a scene as the scripts do, and runs the frame at whose end it loads.
 	/// </summary>
-	protected static T Scene<T>(int index)
+	protected static void Load(int index)
 	{
 		SceneManager.LoadScene(index);
 		Engine.Frame();
-		Engine.Frame();
-		return (T)(object)Engine.script;
 	}
 
 	protected static string Play(params string[] commands)
