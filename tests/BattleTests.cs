@@ -59,6 +59,20 @@ public class BattleTests : Game
 	}
 
 	[Fact]
+	public void RunningOutOfFuelIsGameOver()
+	{
+		var b = Battle(2);
+		b.fuel = 0.01f;
+		Play("wait 1.5");
+
+		Assert.Equal("GAME OVER", b.result.text);
+		Assert.Equal(0f, dm.fuel[2]);
+		Assert.Equal(0, dm.money[2]);
+		Play("wait 5.1");
+		Assert.Equal(0, Engine.scene);
+	}
+
+	[Fact]
 	public void SixPainDrugDosesKillThePilot()
 	{
 		var b = Battle(0);

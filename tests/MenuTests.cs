@@ -58,7 +58,7 @@ public class MenuTests : Game
 
 		first.money[4] = 2500;
 		first.fuel[2] = 12.5f;
-		first.bodydamage[5, 6] = true;
+		first.bodydamage[2, 6] = true;
 		first.clearflag[3] = true;
 		first.howlong[1] = 31.25f;
 		first.clonenum[0] = 2;
@@ -70,8 +70,8 @@ public class MenuTests : Game
 		Assert.Equal(12.5f, next.fuel[2]);
 		Assert.Equal(6, next.bodydamage.GetLength(0));
 		Assert.Equal(7, next.bodydamage.GetLength(1));
-		Assert.True(next.bodydamage[5, 6]);
-		Assert.False(next.bodydamage[5, 5]);
+		Assert.True(next.bodydamage[2, 6]);
+		Assert.False(next.bodydamage[2, 5]);
 		Assert.True(next.clearflag[3]);
 		Assert.Equal(31.25f, next.howlong[1]);
 		Assert.Equal(2, next.clonenum[0]);
