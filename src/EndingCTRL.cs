@@ -76,9 +76,14 @@ public class endingctrl : MonoBehaviour {
 			{
 				fadeout.color=new Color(0,0,0,enshutsucount);
 			}
-			else
+			else if (dm)
 			{
 				dm.ChangeScene(0, "tomenu");
+			}
+			else
+			{
+				// Started without the Dmanager: the menu scene is loaded directly.
+				SceneManager.LoadScene(0);
 			}
 		}
 		if (!clicked && goodend) {

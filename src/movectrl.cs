@@ -32,7 +32,7 @@ public class movectrl : MonoBehaviour
     public datamanager dm;
     private movescenes this_movescene = new movescenes();
     private int mesdist;
-    private float changetime=-1;
+    private float changetime=1;
 
     private void Start()
     {

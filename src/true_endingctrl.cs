@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public class true_endingctrl : MonoBehaviour
 {
@@ -62,9 +63,17 @@ public class true_endingctrl : MonoBehaviour
         {
            enshutsutime += Time.deltaTime;
            colorout.color = new Color(0, 0, 0, enshutsutime);
-            // Fuel for the cleared scenario is zeroed before returning to the menu.
-            dm.fuel[dm.nowscenario] = 0;
-            dm.ChangeScene(0,"tomenu");
+            // Once the fade to black has finished, fuel for the cleared scenario is zeroed and the
+            // menu is asked for. Without the Dmanager the menu scene is loaded directly.
+            if (enshutsutime >= 1f && dm)
+            {
+                dm.fuel[dm.nowscenario] = 0;
+                dm.ChangeScene(0,"tomenu");
+            }
+            else if (enshutsutime >= 1f)
+            {
+                SceneManager.LoadScene(0);
+            }
 
         }
 
@@ -74,8 +83,11 @@ public class true_endingctrl : MonoBehaviour
     {
         movescene = true;
         // The clear flag is set before DataSave so that it is written out.
-        dm.clearflag[dm.nowscenario] = true;
-        dm.DataSave();
+        if (dm)
+        {
+            dm.clearflag[dm.nowscenario] = true;
+            dm.DataSave();
+        }
         colorout.gameObject.SetActive(true);
         colorout.color = new Color(0, 0, 0, 0);
 

@@ -55,6 +55,7 @@ public class EndingTests : Game
 
 		Play("tomenu");
 		Assert.True(ES2.LoadArray<bool>("clearflag")[4]);
+		Play("wait 1.1");
 		Assert.Equal(0, Engine.scene);
 		Assert.Equal(0f, dm.fuel[4]);
 

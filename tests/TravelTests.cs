@@ -34,7 +34,7 @@ public class TravelTests : Game
 		Assert.Equal(fuel, d.fuel[0]);
 		Assert.Equal(money, d.money[0]);
 
-		Play("changescene");
+		Play("changescene", "wait 1.1");
 		Assert.Equal(scene, Engine.scene);
 		Assert.Equal(dist, d.dist[0]);
 		Assert.Equal(0, d.distnum[0]);
@@ -50,7 +50,7 @@ public class TravelTests : Game
 		Assert.Contains("infotext: 2→0 | 60 | 1000\n", screen);
 		Assert.Contains("mestext: " + d.movescene[104].startmes.Replace("\n", " | ") + "\n", screen);
 
-		Play("Choose 0", "changescene");
+		Play("Choose 0", "changescene", "wait 1.1");
 		Assert.Equal(11, Engine.scene);
 		Assert.Equal(100f, d.fuel[2]);
 		Assert.Equal(1, d.distnum[2]);
