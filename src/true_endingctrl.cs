@@ -65,14 +65,17 @@ public class true_endingctrl : MonoBehaviour
            colorout.color = new Color(0, 0, 0, enshutsutime);
             // Once the fade to black has finished, fuel for the cleared scenario is zeroed and the
             // menu is asked for. Without the Dmanager the menu scene is loaded directly.
-            if (enshutsutime >= 1f && dm)
+            if (enshutsutime >= 1f)
             {
-                dm.fuel[dm.nowscenario] = 0;
-                dm.ChangeScene(0,"tomenu");
-            }
-            else if (enshutsutime >= 1f)
-            {
-                SceneManager.LoadScene(0);
+                if (dm)
+                {
+                    dm.fuel[dm.nowscenario] = 0;
+                    dm.ChangeScene(0,"tomenu");
+                }
+                else
+                {
+                    SceneManager.LoadScene(0);
+                }
             }
 
         }
