@@ -206,7 +206,7 @@ public class battlectrl : MonoBehaviour
 
 		if (evadetime > 0) {
 			evadetime -= Time.deltaTime;
-			cgsarea.localPosition = new Vector3 (25 * Mathf.Sin (evadetime * 3.1415927f * 20), 0, 0);
+			cgsarea.localPosition = new Vector3 (25 * Mathf.Sin (evadetime * Mathf.PI * 20), 0, 0);
 			if (evadetime <= 0) {
 				evadetime = -1;
 				cgsarea.localPosition = new Vector3 (0, 0, 0);
