@@ -299,11 +299,11 @@ public class freectrl : MonoBehaviour {
 		
 		for(int i=0;i<chishibuki.Length;i++){
 			if(chishibuki[i].color.a>0){
-				float tempsei=chishibuki[i].color.a-Time.deltaTime/3;
-				if(tempsei<0){
-					tempsei=0;
+				float alpha=chishibuki[i].color.a-Time.deltaTime/3;
+				if(alpha<0){
+					alpha=0;
 				}
-				chishibuki[i].color=new Color(chishibuki[i].color.r,chishibuki[i].color.g,chishibuki[i].color.b,tempsei);
+				chishibuki[i].color=new Color(chishibuki[i].color.r,chishibuki[i].color.g,chishibuki[i].color.b,alpha);
 			}
 		}
 		
